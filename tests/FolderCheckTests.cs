@@ -29,7 +29,7 @@ public class FolderCheckTests
         FolderItem folder = new FolderItem("gone", Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()), ImgType.Folder);
 
         Assert.Equal(0, MainForm.Check(folder));
-        Assert.Equal(0, folder.Nodes.Count);
+        Assert.Empty(folder.Nodes);
         Assert.Equal("gone - 0 bytes", folder.Text);
     }
 
