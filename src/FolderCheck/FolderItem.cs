@@ -47,7 +47,7 @@ namespace FolderCheck
             else if (Size < 1048576)
             {
                 // For example, 1536 bytes becomes 1.50 KB.
-                float fSize = (float)Size;
+                float fSize = Size;
                 fSize /= 1024;
                 this.SelectedImageIndex = imgOffset + 3;
                 this.ImageIndex = imgOffset + 3;
@@ -55,7 +55,7 @@ namespace FolderCheck
             }
             else if (Size < 1073741824)
             {
-                float fSize = (float)Size;
+                float fSize = Size;
                 fSize /= 1024;
                 fSize /= 1024;
                 this.SelectedImageIndex = imgOffset + 2;
@@ -65,7 +65,7 @@ namespace FolderCheck
             else
             {
                 // For example, 5368709120 bytes becomes 5.00 GB.
-                float fSize = (float)Size;
+                float fSize = Size;
                 fSize /= 1024;
                 fSize /= 1024;
                 fSize /= 1024;
