@@ -47,7 +47,7 @@ namespace com.garravan.ClientLib.InstantPLUS
         public static int CallInstantPLUS(int flags, string key, string path)
         {
             // The call is forwarded to Ip2LibManaged with its arguments unchanged, and the result
-            // is returned as it is. The CallIp import in this class is not used on this path.
+            // is returned as it is. In a 32-bit process, it calls the CallIp import in this class.
             // Callers should compare the result with the constants declared here, such as
             // RESULT_FILE_NOT_FOUND and RESULT_CANNOT_CREATE_THREAD. With FLAGS_USE_THREAD, a
             // result of 0 only shows that the launch started, not how Ip2 finished.
